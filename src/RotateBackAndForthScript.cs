@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins about the Y axis at a random speed and reverses direction after a random interval.
+/// </summary>
+public class RotateBackAndForthScript : MonoBehaviour 
+{
+	Transform transform;
+	public float minTimeToChangeRotationDirection = 0.5f;
+	public float maxTimeToChangeRotationDirection = 8f;
+	public float minSpeed = 0.5f;
+	public float maxSpeed = 12f;
+	float timeToChangeRotationDirection;
+	float Speed;
+	
+	float amtToMove;
+	float gameTimer;
+
+	
+	void Awake () 
+	{
+		transform = base.transform;
+		
+		Speed = Random.Range(minSpeed, maxSpeed);
+		timeToChangeRotationDirection = Random.Range(minTimeToChangeRotationDirection, maxTimeToChangeRotationDirection);
+		// The step per frame is fixed from the Awake-time deltaTime.
+		amtToMove = Speed * Time.deltaTime;
+		
+	}
+	
+	void Update () 
+	{
+				gameTimer += Time.deltaTime;
+
+		transform.Rotate(0,1*amtToMove,0);
+		
+		if(gameTimer > timeToChangeRotationDirection)
+		{
+			// The reversal interval is picked once, so every swing lasts the same time.
+			amtToMove = amtToMove * -1f;
+			gameTimer = 0f;
+		}
+	}
+}
