@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in and the scripts keep static state, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the game as the host does: the example's scenes, frames, keys and mouse.
+/// </summary>
+static class Play
+{
+	/// <summary>
+	/// A fresh engine and fresh script statics (money, unlocks, score, lives, stats), with the example's loader.
+	/// </summary>
+	public static void Reset()
+	{
+		Engine.Reset();
+		Engine.levelLoader = Scenes.Build;
+		foreach (Type type in new[] { typeof(GameManagerScript), typeof(scoreScript) })
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+			}
+			type.TypeInitializer.Invoke(null, null);
+		}
+	}
+
+	/// <summary>
+	/// Loads the scene in one frame.
+	/// </summary>
+	public static void Load(int level)
+	{
+		Application.LoadLevel(level);
+		Engine.Frame();
+	}
+
+	public static void Start(int level)
+	{
+		Reset();
+		Load(level);
+	}
+
+	/// <summary>
+	/// The level with its load screen waited out; the spawner is left off unless wanted.
+	/// </summary>
+	public static void ActiveLevel(bool spawner = false)
+	{
+		Start(1);
+		Find("Spawner").active = spawner;
+		Engine.Frames(750);
+	}
+
+	/// <summary>
+	/// A scene of the objects that build makes, as a scene file would hold them.
+	/// </summary>
+	public static void Scene(Action build)
+	{
+		Reset();
+		Engine.levelLoader = level => build();
+		Load(1);
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Engine.scene.Find(g => g.name == name);
+	}
+
+	public static List<GameObject> All(string name)
+	{
+		return Engine.scene.FindAll(g => g.name == name);
+	}
+
+	public static int Active(string name)
+	{
+		return All(name).FindAll(g => g.active).Count;
+	}
+
+	public static int Shown(string name)
+	{
+		return All(name).FindAll(g => g.renderer.enabled).Count;
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return Find(name).GetComponent<T>();
+	}
+
+	public static object Field(object target, string name)
+	{
+		return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+	}
+
+	/// <summary>
+	/// Puts an object at a place and switches it on, as a script would.
+	/// </summary>
+	public static GameObject Place(GameObject target, float x, float y)
+	{
+		target.transform.position = new Vector3(x, y, 0f);
+		target.active = true;
+		return target;
+	}
+
+	/// <summary>
+	/// What the frames write to standard output.
+	/// </summary>
+	public static string Output(Action frames)
+	{
+		TextWriter original = Console.Out;
+		StringWriter written = new StringWriter();
+		Console.SetOut(written);
+		try
+		{
+			frames();
+		}
+		finally
+		{
+			Console.SetOut(original);
+		}
+		return written.ToString();
+	}
+
+	public static void Near(float expected, float actual)
+	{
+		Assert.InRange(actual, expected - 0.01f, expected + 0.01f);
+	}
+}
