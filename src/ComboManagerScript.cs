@@ -223,7 +223,7 @@ public class ComboManagerScript : MonoBehaviour {
 		//play unstoppable combo explosion effect//
 		Instantiate(explosionPrefab2, UNSTOPPABLE.transform.position, Quaternion.identity);
 		
-		scoreScript.LUCKY13++;
+		scoreScript.UNSTOPPABLE++;
 			
 		UNSTOPPABLE.renderer.enabled = true;
 		yield return new WaitForSeconds(timeToDisplayPopUpText);

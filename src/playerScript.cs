@@ -73,7 +73,7 @@ public class PlayerScript : MonoBehaviour {
 		{
 			// Comparing against threshold minus one lets a score of exactly 50000 qualify. Each
 			// award doubles the next threshold: 50000, 100000, 200000.
-			if(comboScript.playerScore > extraLifeAtScore-1f && scoreScript.lives < LifeIconsArray.Length)
+			if(scoreScript.Score > extraLifeAtScore-1f && scoreScript.lives < LifeIconsArray.Length)
 			{
 				scoreScript.lives+=1;
 				extraLifeAtScore = (extraLifeAtScore * 2.0f);
