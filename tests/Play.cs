@@ -14,19 +14,33 @@ using Xunit;
 static class Play
 {
 	/// <summary>
-	/// A fresh engine and fresh script statics (money, unlocks, score, lives, stats), with the example's loader.
+	/// The scripts' statics (money, unlocks, score, lives, stats) as the game starts with them.
+	/// </summary>
+	static readonly Dictionary<FieldInfo, object> initial = Statics();
+
+	static Dictionary<FieldInfo, object> Statics()
+	{
+		Dictionary<FieldInfo, object> values = new Dictionary<FieldInfo, object>();
+		foreach (Type type in new[] { typeof(GameManagerScript), typeof(scoreScript) })
+		{
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				values[field] = field.GetValue(null);
+			}
+		}
+		return values;
+	}
+
+	/// <summary>
+	/// A fresh engine and fresh script statics, with the example's loader.
 	/// </summary>
 	public static void Reset()
 	{
 		Engine.Reset();
 		Engine.levelLoader = Scenes.Build;
-		foreach (Type type in new[] { typeof(GameManagerScript), typeof(scoreScript) })
+		foreach (KeyValuePair<FieldInfo, object> pair in initial)
 		{
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			{
-				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			}
-			type.TypeInitializer.Invoke(null, null);
+			pair.Key.SetValue(null, pair.Value);
 		}
 	}
 
@@ -46,13 +60,35 @@ static class Play
 	}
 
 	/// <summary>
-	/// The level with its load screen waited out; the spawner is left off unless wanted.
+	/// The loaded level with its load screen waited out; the spawner is left off unless wanted.
 	/// </summary>
+	public static void Wait(bool spawner = false)
+	{
+		Find("Spawner").active = spawner;
+		Engine.Frames(750);
+	}
+
 	public static void ActiveLevel(bool spawner = false)
 	{
 		Start(1);
-		Find("Spawner").active = spawner;
-		Engine.Frames(750);
+		Wait(spawner);
+	}
+
+	/// <summary>
+	/// Something with this tag touches the place.
+	/// </summary>
+	public static void Touch(string tag, Vector3 place)
+	{
+		UnityEngine.Object.Instantiate(Scenes.Make(tag, tag, new Vector3(0f, 0f, 0f), 0.3f), place, Quaternion.identity);
+		Engine.Frame();
+	}
+
+	/// <summary>
+	/// A pickup with this tag reaches the player.
+	/// </summary>
+	public static void Collect(string tag)
+	{
+		Touch(tag, Find("Player").transform.position);
 	}
 
 	/// <summary>
