@@ -60,16 +60,16 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool isPlaying { get; private set; }
 
+		/// <summary>
+		/// Nothing is heard here.
+		/// </summary>
 		public void Play()
 		{
-			isPlaying = true;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
