@@ -126,11 +126,6 @@ static class Play
 		return Find(name).GetComponent<T>();
 	}
 
-	public static object Field(object target, string name)
-	{
-		return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-	}
-
 	/// <summary>
 	/// Puts an object at a place and switches it on, as a script would.
 	/// </summary>
