@@ -198,8 +198,9 @@ namespace UnityEngine
 					{
 						continue;
 					}
+					// The scene only appends and removes, so a pair keeps its order from frame to frame.
 					touching.Add((a, b));
-					if (!contacts.Contains((a, b)) && !contacts.Contains((b, a)))
+					if (!contacts.Contains((a, b)))
 					{
 						entered.Add((a, b));
 					}
