@@ -109,10 +109,13 @@ public class EnemyLaserBeamControlScript : MonoBehaviour
 		{
 		if(isShowingLaser == true)
 			{
-			//plays beam sound loop//
-			audio.clip = laserFiringSoundClip;
-			audio.volume = 1;
-			audio.Play();
+			//plays beam sound loop, starting it again only once it has stopped//
+			if(audio.isPlaying == false)
+				{
+				audio.clip = laserFiringSoundClip;
+				audio.volume = 1;
+				audio.Play();
+				}
 			
 			
 			if(isColliding == false)

@@ -94,6 +94,8 @@ public class FiresOscillatingScript : MonoBehaviour
 		
 		GameObject projectile = ProjectileArray[shotsFired];
 		
+		// A reused shot keeps its last turn, so it is cleared before the new aim.
+		projectile.gameObject.transform.rotation = Quaternion.identity;
 		projectile.gameObject.transform.Rotate(Vector3.forward, aimDegree);
 				
 		projectile.gameObject.active = true;		

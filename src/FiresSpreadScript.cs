@@ -70,6 +70,8 @@ public class FiresSpreadScript : MonoBehaviour
 		
 		GameObject projectile = ProjectileArray[shotsFired];
 		
+		// A reused shot keeps its last turn, so it is cleared before the new angle.
+		projectile.gameObject.transform.rotation = Quaternion.identity;
 		projectile.gameObject.transform.Rotate(Vector3.forward, -dualSpreadDegree);
 				
 		projectile.gameObject.active = true;		
@@ -82,6 +84,7 @@ public class FiresSpreadScript : MonoBehaviour
 		
 		GameObject projectile2 = ProjectileArray[shotsFired];
 		
+		projectile2.gameObject.transform.rotation = Quaternion.identity;
 		projectile2.gameObject.transform.Rotate(Vector3.forward, dualSpreadDegree);
 				
 		projectile2.gameObject.active = true;		

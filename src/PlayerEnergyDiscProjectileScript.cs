@@ -18,7 +18,6 @@ public class PlayerEnergyDiscProjectileScript : MonoBehaviour {
 		gameTimer = 0;
 		gameObject.active = false; //deactivate on start
 		myTransform = transform; //use cached transform to avoid recursive calls to the transform proper
-		// The step is computed once here, so changing speed at runtime has no effect.
 		amtToMove = speed * Time.deltaTime;
 	}
 
@@ -29,6 +28,7 @@ public class PlayerEnergyDiscProjectileScript : MonoBehaviour {
 		if(gameObject.active) //if the object is active
 		{
 			gameTimer += Time.deltaTime; //time based deactivation
+			amtToMove = speed * Time.deltaTime;
 			// Z is forced to 0 every step to keep the disc on the play plane.
 			myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y,0);
 

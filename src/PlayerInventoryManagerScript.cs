@@ -124,7 +124,8 @@ public class PlayerInventoryManagerScript : MonoBehaviour
             // Missiles still in flight are pulled back to the player and reused.
             a.gameObject.active = true;
             // Missile i turns by 40-15i degrees, giving 40, 25, 10, -5, -20 and -35. Rotate adds
-            // to the current rotation, which a missile resets to identity on a hit.
+            // to the current rotation, so a missile still in flight is turned back first.
+            a.transform.rotation = Quaternion.identity;
             a.transform.Rotate(Vector3.forward * (40 - (i * 15)));
 
         }

@@ -64,6 +64,12 @@ public class PlayerLaserBeamControlScript : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            // Nothing in the way, as after the beam has destroyed its target.
+            particleObject.active = false;
+            isColliding = false;
+        }
     }
     public void resetLaser() //laser hide
     {
@@ -80,10 +86,13 @@ public class PlayerLaserBeamControlScript : MonoBehaviour
     {
         if(isShowingLaser)
         {
-            // Play is called on every frame the beam is shown, starting the clip again each time.
-            audio.clip = laserFiringSoundClip; //give the object the clip
-            audio.volume = 1;
-            audio.Play(); //play clip on object
+            // The clip starts again only once it has stopped, so the loop is heard whole.
+            if (!audio.isPlaying)
+            {
+                audio.clip = laserFiringSoundClip; //give the object the clip
+                audio.volume = 1;
+                audio.Play(); //play clip on object
+            }
             lineLength = 50;
             // The line is redrawn only while nothing is hit, so during a hit it keeps its last end
             // points.

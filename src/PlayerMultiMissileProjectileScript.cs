@@ -16,7 +16,6 @@ public class PlayerMultiMissileProjectileScript : MonoBehaviour {
 	{
 		gameObject.active = false; //deactivate on start
 		myTransform = transform; //use cached transform to avoid recursive calls to the transform proper
-		// The step is fixed here, so changing projectileSpeed later has no effect.
 		amountToMove = projectileSpeed * Time.deltaTime;
 	}
 
@@ -26,6 +25,7 @@ public class PlayerMultiMissileProjectileScript : MonoBehaviour {
 	{
 		if(gameObject.active) //if the object is active
 		{
+			amountToMove = projectileSpeed * Time.deltaTime;
 			myTransform.Translate(Vector3.up * amountToMove);
 		}
 	}

@@ -15,7 +15,6 @@ public class PlayerProjectileScript : MonoBehaviour {
 	{
 		gameObject.active = false; //deactivate on start
 		myTransform = transform; //use cached transform to avoid recursive calls to the transform proper
-		// The step is fixed here, so changing projectileSpeed later has no effect.
 		amountToMove = projectileSpeed * Time.deltaTime;
 	}
 
@@ -25,6 +24,7 @@ public class PlayerProjectileScript : MonoBehaviour {
 	{
 		if(gameObject.active) //if the object is active
 		{
+			amountToMove = projectileSpeed * Time.deltaTime;
 			myTransform.Translate(Vector3.up * amountToMove);
 		}
 	}

@@ -23,7 +23,6 @@ public class RotateBackAndForthScript : MonoBehaviour
 		
 		Speed = Random.Range(minSpeed, maxSpeed);
 		timeToChangeRotationDirection = Random.Range(minTimeToChangeRotationDirection, maxTimeToChangeRotationDirection);
-		// The step per frame is fixed from the Awake-time deltaTime.
 		amtToMove = Speed * Time.deltaTime;
 		
 	}
@@ -31,13 +30,15 @@ public class RotateBackAndForthScript : MonoBehaviour
 	void Update () 
 	{
 				gameTimer += Time.deltaTime;
+		// The step follows this frame's time, so the spin speed does not depend on the frame rate.
+		amtToMove = Speed * Time.deltaTime;
 
 		transform.Rotate(0,1*amtToMove,0);
 		
 		if(gameTimer > timeToChangeRotationDirection)
 		{
 			// The reversal interval is picked once, so every swing lasts the same time.
-			amtToMove = amtToMove * -1f;
+			Speed = Speed * -1f;
 			gameTimer = 0f;
 		}
 	}

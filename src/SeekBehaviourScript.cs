@@ -33,6 +33,7 @@ public class SeekBehaviourScript : MonoBehaviour {
 					
 			if (targetFound) 
 			{
+				amountToMove = Speed * Time.deltaTime;
 				// Moves along local -up after rotating toward the target.
 				transform.Translate(-Vector3.up * amountToMove);
 			}
@@ -46,8 +47,8 @@ public class SeekBehaviourScript : MonoBehaviour {
 	
 	public void FindNearestTarget() 
 	{
-		// Distance starts at searchRadius, so only targets strictly inside it are chosen. Without
-		// one, it keeps turning toward the last target vector, which starts at the origin.
+		// Distance starts at searchRadius, so only targets strictly inside it are chosen. Until one
+		// is found it does not turn; after that it turns toward the last target found.
 		float closestDistanceSqr = searchRadius;
 				
 		Vector3 bulletTarget = noTarget;
@@ -69,15 +70,17 @@ public class SeekBehaviourScript : MonoBehaviour {
 			}
 		}
 		
-		setRotationToTarget();
+		if (targetFound)
+		{
+			setRotationToTarget();
+		}
 	}
 
 	void setRotationToTarget()
 	{	
 		Quaternion toRotation = Quaternion.LookRotation(targetVector - transform.position, Vector3.forward);
 		transform.localRotation = Quaternion.Slerp(transform.rotation, toRotation, Time.deltaTime * rotationSpeed);
-		// This sets targetFound true unconditionally, so after the first search the ship always
-		// moves.
+		// Only called once a target is found, so targetFound stays true.
 		targetFound = true;	
   
 	}

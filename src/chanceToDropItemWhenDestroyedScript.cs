@@ -92,9 +92,13 @@ public class chanceToDropItemWhenDestroyedScript : MonoBehaviour {
 	
 	void calculateAndDropAmmo()
 	{
-		// The roll is logged but never gates the drop.
+		// Only a roll of ammoDropMinChance drops anything, so the defaults drop one time in three.
 		ammoDropRoll = Random.Range(ammoDropMinChance, ammoDropMaxChance);
 		Debug.Log("ammoDropRoll = : " + ammoDropRoll);
+		if(ammoDropRoll != ammoDropMinChance)
+		{
+			return;
+		}
 		
 		// The roll is 0 to 19. 0–7 gives an energy disc, 8–16 a multi missile, and 17–19 a shock
 		// wave. A locked type gives coins instead.

@@ -16,9 +16,7 @@ public class collectableItemScript : MonoBehaviour {
 	{
 		transform = base.transform;
 		movementSpeed = Random.Range (minMovementSpeed, maxMovementSpeed);
-		// The speed is fixed from the Awake-time deltaTime and halved, so the defaults give a step
-		// of about 0.5–5 times that delta per frame.
-		movementSpeed *= Time.deltaTime;
+		// The speed is picked once and halved, so the defaults fall 0.5 to 5 units per second.
 		movementSpeed = movementSpeed/2f;
 		gameObject.active = false;
 			
@@ -28,7 +26,7 @@ public class collectableItemScript : MonoBehaviour {
 	{
 		if(gameObject.active)
 		{
-			transform.Translate(Vector3.down * movementSpeed);
+			transform.Translate(Vector3.down * movementSpeed * Time.deltaTime);
 			transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
 		}
 	}

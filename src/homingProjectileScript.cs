@@ -17,8 +17,6 @@ public class homingProjectileScript : MonoBehaviour {
 	void Awake () 
 	{
 		transform = base.transform;
-		// The step is computed once from the Awake-time deltaTime, so speed per frame is fixed and
-		// not tied to frame time.
 		amountToMove = Speed * Time.deltaTime;
 		enemiesKilled = 0f;
 		deactivateProjectile();
@@ -28,6 +26,7 @@ public class homingProjectileScript : MonoBehaviour {
 	{
 		if(gameObject.active == true)
 		{
+			amountToMove = Speed * Time.deltaTime;
 			// move homing missles.
 			transform.Translate(Vector3.forward * amountToMove);
 		}	

@@ -53,7 +53,7 @@ public class PlayerWeaponsScript : MonoBehaviour {
 		}
 	}
 	
-	void FixedUpdate()
+	void Update()
 	{
 		if(loadingScript.levelActive)
 		{
@@ -101,9 +101,8 @@ public class PlayerWeaponsScript : MonoBehaviour {
 				StartCoroutine(chargeLaser());
 			}
 			
-			// Release or empty energy stops the beam and its sound every step while energy is
-			// below zero.
-			if(Input.GetMouseButtonUp(0) || powerUpEnergy < 0)
+			// Release, or empty energy while the beam fires, stops the beam and its sound.
+			if(Input.GetMouseButtonUp(0) || (firingLaser && powerUpEnergy < 0))
 			{
 				firingLaser = false;
 				audio.Stop();
@@ -138,7 +137,8 @@ public class PlayerWeaponsScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// After a 1.5 s charge with particles, the beam turns on and then drains energy each step.
+	/// After a 1.5 s charge with particles, the beam turns on if the button is still held and then
+	/// drains energy each step.
 	/// </summary>
 	IEnumerator chargeLaser()
 	{
@@ -148,8 +148,11 @@ public class PlayerWeaponsScript : MonoBehaviour {
 		particleSystem.enableEmission = true;
 		yield return new WaitForSeconds(1.5f);
 		particleSystem.enableEmission = false;
-		firingLaser = true;
-		laserControlScript.showLaser();
+		if(Input.GetMouseButton(0))
+		{
+			firingLaser = true;
+			laserControlScript.showLaser();
+		}
 	}
 	
 	void activateShield()

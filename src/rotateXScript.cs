@@ -14,13 +14,13 @@ public class rotateXScript : MonoBehaviour {
 	void Awake () {
 		myTransform = transform;
 		Speed = Random.Range(minSpeed, maxSpeed);
-		// The step per FixedUpdate is fixed here from a speed picked once, between minSpeed and
-		// maxSpeed.
+		// The speed is picked once, between minSpeed and maxSpeed.
 		amtToMove = Speed * Time.deltaTime;	
 	}
 	
 	void FixedUpdate () {
 		if (gameObject.active){
+			amtToMove = Speed * Time.deltaTime;
 			myTransform.Rotate(Vector3.right * amtToMove);	//rotates item
 		}
 	}

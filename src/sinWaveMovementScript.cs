@@ -21,6 +21,7 @@ public class SinWaveMovementScript : MonoBehaviour {
 	{
 		if(gameObject.active)
 		{
+			amtToMove = speed * Time.deltaTime;
 			transform.Translate(Vector3.down*amtToMove);
 			// Sideways offset per frame is sin(t*SinWaveSpeed)*length/10, so it is frame-rate
 			// dependent.

@@ -43,8 +43,7 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 		gameTimer = 0f;
 		gameTimer2 = 0f;
 		
-		// The pool is capped at 30, so enemiesToSpawn above 30 would index past the filled slots
-		// in spawnEnemy.
+		// The pool is capped at 30, so at most 30 enemies are sent.
 		for(int i = 0; i < enemiesToSpawn && i < EnemyArray.Length; i++)
 		{
 			EnemyArray[i] = (GameObject)(GameObject.Instantiate(Enemy, enemyShipPoolPosition, Quaternion.identity));
@@ -80,8 +79,8 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 		
 		enemiesSpawned++;
 	
-		// The spawner deactivates itself once its quota is used.
-		if(enemiesSpawned >= enemiesToSpawn)
+		// The spawner deactivates itself once its quota or its pool is used.
+		if(enemiesSpawned >= enemiesToSpawn || enemiesSpawned >= EnemyArray.Length)
 		{
 			gameObject.active = false;
 		}

@@ -38,8 +38,8 @@ public class SpawnerScript : MonoBehaviour {
 		gameTimer = 0f;
 		gameTimer2 = 0f;
 		
-		// The array holds 12, so enemiesToSpawn must not exceed 12.
-		for(int i = 0; i < enemiesToSpawn; i++)
+		// The array holds 12, so at most 12 enemies are sent.
+		for(int i = 0; i < enemiesToSpawn && i < EnemyArray.Length; i++)
 		{
 			EnemyArray[i] = (GameObject)(GameObject.Instantiate(Enemy, enemyShipPoolPosition, Quaternion.identity));
 		}		
@@ -70,7 +70,7 @@ public class SpawnerScript : MonoBehaviour {
 		
 		enemiesSpawned++;
 	
-		if(enemiesSpawned >= enemiesToSpawn)
+		if(enemiesSpawned >= enemiesToSpawn || enemiesSpawned >= EnemyArray.Length)
 		{
 			gameObject.active = false;
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves down at a fixed per-frame step and pins z to 0.
+/// Moves down at Speed units per second and pins z to 0.
 /// </summary>
 public class StraightTrajectoryScript : MonoBehaviour {
 	
@@ -20,6 +20,7 @@ public class StraightTrajectoryScript : MonoBehaviour {
 	{
 		if(gameObject.active)
 		{
+			amtToMove = Speed * Time.deltaTime;
 			// Move the ship in a straight line.
 			transform.Translate(Vector3.down * amtToMove);
 			// Pinning z keeps the ship on the gameplay plane after Translate.

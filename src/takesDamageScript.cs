@@ -73,7 +73,7 @@ public class takesDamageScript : MonoBehaviour {
 	}
 	
 	public void callDestructor () {
-		if (GetComponent<chanceToDropItemWhenDestroyedScript>()){
+		if (GetComponent<chanceToDropItemWhenDestroyedScript>() && !isDestroyed){
 			Debug.Log ("calculating item drop");
 			lootDropScript.calculateAndDropItem();
 		}

@@ -62,14 +62,27 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 
 		/// <summary>
+		/// Clips have no length here, so a clip plays until Stop.
+		/// </summary>
+		public bool isPlaying { get; private set; }
+
+		/// <summary>
+		/// When the clip last started from its beginning.
+		/// </summary>
+		internal double startedAt;
+
+		/// <summary>
 		/// Nothing is heard here.
 		/// </summary>
 		public void Play()
 		{
+			isPlaying = true;
+			startedAt = Engine.now;
 		}
 
 		public void Stop()
 		{
+			isPlaying = false;
 		}
 	}
 

@@ -53,6 +53,11 @@ namespace UnityEngine
 			return !Engine.held.Contains(name) && Engine.previous.Contains(name);
 		}
 
+		public static bool GetMouseButton(int button)
+		{
+			return Engine.held.Contains("mouse" + button);
+		}
+
 		public static bool GetMouseButtonDown(int button)
 		{
 			return GetKeyDown("mouse" + button);

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -45,7 +46,11 @@ public class EnemyTests
 		takesDamageScript damage = null;
 		Play.Scene(() =>
 		{
-			damage = Scenes.Make("Target", "miniBoss", new Vector3(0f, 0f, 0f), 0.5f).AddComponent<takesDamageScript>();
+			GameObject target = Scenes.Make("Target", "miniBoss", new Vector3(0f, 0f, 0f), 0.5f);
+			damage = target.AddComponent<takesDamageScript>();
+			damage.lootDropScript = target.AddComponent<chanceToDropItemWhenDestroyedScript>();
+			damage.lootDropScript.dropsCoin = true;
+			damage.lootDropScript.spaceGold = damage.lootDropScript.shockWaveAmmo = Scenes.Prefab("Gold", "spaceGold", 0.2f);
 			damage.takesDamageFrom1 = "playerLaser";
 			damage.takesDamageFrom2 = "";
 			damage.damageToTake = 0.4f;
@@ -66,8 +71,9 @@ public class EnemyTests
 		Play.Near(0.2f, damage.health);
 		Engine.Frames(5);
 		damage.SendMessage("takeDamage");
-		Engine.Frame();
+		string log = Play.Output(() => Engine.Frames(3));
 		Assert.True(damage.isDestroyed);
+		Assert.Single(Regex.Matches(log, "calculating item drop"));
 	}
 
 	[Fact]
@@ -153,6 +159,16 @@ public class EnemyTests
 		Assert.Equal(0, Play.Active("SpaceGold") + Play.Active("ShockWaveAmmo"));
 		Assert.Equal(900f + coins, GameManagerScript.getPlayersMoney());
 		Assert.Equal(Math.Min(ammo, 2), Play.Shown("ShockWaveIcon"));
+		foreach (GameObject enemy in Play.All("Enemy"))
+		{
+			enemy.GetComponent<chanceToDropItemWhenDestroyedScript>().ammoDropMaxChance = 1000;
+		}
+		for (int i = 0; i < 12; i++)
+		{
+			Kill(i, 1f);
+		}
+		Assert.Equal(0, Play.Active("ShockWaveAmmo"));
+		Assert.InRange(Play.Active("SpaceGold"), 1, 120);
 	}
 
 	[Fact]
@@ -212,11 +228,13 @@ public class EnemyTests
 			FiresSpreadScript spreadScript = spread.AddComponent<FiresSpreadScript>();
 			spreadScript.Projectile = shot;
 			spreadScript.dualSpreadDegree = 30f;
+			spreadScript.maxActiveProjectiles = 2;
 			GameObject oscillating = Scenes.Make("Oscillating", "enemy", new Vector3(4f, 5f, 0f), 0.5f);
 			oscillating.AddComponent<AudioSource>();
 			FiresOscillatingScript oscillatingScript = oscillating.AddComponent<FiresOscillatingScript>();
 			oscillatingScript.Projectile = shot;
 			oscillatingScript.degreeToAlterAim = 10f;
+			oscillatingScript.maxActiveProjectiles = 2;
 			Scenes.Make("Player", "Player", new Vector3(-4f, 1f, 0f), 0.5f);
 		});
 		Engine.Frames(248);
@@ -235,6 +253,10 @@ public class EnemyTests
 		Engine.Frame();
 		Assert.False(shooter.active);
 		Play.Near(15f, shooter.transform.position.y);
+		Engine.Frames(452);
+		Play.Near(0.5f, shots[1].transform.up.x);
+		Play.Near(-0.5f, shots[2].transform.up.x);
+		Play.Near(-0.5f, shots[3].transform.up.x);
 	}
 
 	[Fact]
@@ -265,6 +287,7 @@ public class EnemyTests
 		Engine.Frames(50);
 		Play.Near(3f, line.GetPosition(1).z);
 		Assert.True(player.health < 0.9f);
+		Assert.True(Engine.now - Play.Get<AudioSource>("Beam").startedAt > 0.5);
 		Engine.Frames(30);
 		Assert.False(line.enabled);
 	}

@@ -84,23 +84,31 @@ public class PlayerTests
 	[Fact]
 	public void HeldButtonChargesTheBeamWhichKillsEnemiesUntilReleased()
 	{
-		Play.ActiveLevel(true);
+		Play.ActiveLevel();
+		Play.Find("TopBoundary").active = false;
+		chanceToDropItemWhenDestroyedScript loot = Play.Place(Play.Find("Enemy"), 0f, 5f).GetComponent<chanceToDropItemWhenDestroyedScript>();
+		loot.dropsCoin = loot.dropsAmmo = false;
 		LineRenderer beam = Play.Get<LineRenderer>("ChargedBeam");
 		Engine.Frames(74, "mouse0");
 		Assert.False(beam.enabled);
 		Engine.Frames(100, "mouse0");
 		Assert.True(beam.enabled);
 		Assert.Equal(100f, scoreScript.Score);
+		Assert.False(Play.Find("BeamSparks").active);
+		Assert.True(Engine.now - Play.Get<AudioSource>("ChargedBeam").startedAt > 1.5);
 		Assert.True(Play.Get<PlayerWeaponsScript>("Player").powerUpEnergy < 1f);
 		Engine.Frame();
 		Assert.False(beam.enabled);
 	}
 
 	[Fact]
-	public void BeamStopsWhenEnergyRunsOut()
+	public void BeamStopsOnAnEarlyReleaseOrWhenEnergyRunsOut()
 	{
 		Play.ActiveLevel();
 		LineRenderer beam = Play.Get<LineRenderer>("ChargedBeam");
+		Engine.Frames(40, "mouse0");
+		Engine.Frames(60);
+		Assert.False(beam.enabled);
 		Play.Get<PlayerWeaponsScript>("Player").powerUpEnergy = 0.1f;
 		Engine.Frames(80, "mouse0");
 		Assert.True(beam.enabled);
@@ -155,6 +163,12 @@ public class PlayerTests
 		Assert.Equal(1f, wave.transform.localScale.x);
 		Engine.Frames(450);
 		Assert.False(disc.active);
+		Play.Collect("missileAmmoPickup");
+		Play.Collect("missileAmmoPickup");
+		Engine.Frame("e");
+		Engine.Frame();
+		Engine.Frame("e");
+		Play.Near(-0.643f, Play.All("Missile")[0].transform.up.x);
 	}
 
 	[Fact]
