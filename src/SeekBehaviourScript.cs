@@ -49,7 +49,7 @@ public class SeekBehaviourScript : MonoBehaviour {
 	{
 		// Distance starts at searchRadius, so only targets strictly inside it are chosen. Until one
 		// is found it does not turn; after that it turns toward the last target found.
-		float closestDistanceSqr = searchRadius;
+		float closestDistance = searchRadius;
 				
 		Vector3 bulletTarget = noTarget;
 		Collider[] objectList = Physics.OverlapSphere(transform.position, searchRadius);
@@ -58,11 +58,11 @@ public class SeekBehaviourScript : MonoBehaviour {
 		{
 			if(possibleTarget && possibleTarget.tag == targetTag) 
 			{
-				float distancesqr = (Vector3.Distance(transform.position, possibleTarget.transform.position));
-				if(distancesqr < closestDistanceSqr) 
+				float distance = Vector3.Distance(transform.position, possibleTarget.transform.position);
+				if(distance < closestDistance) 
 
 				{
-					closestDistanceSqr = distancesqr;
+					closestDistance = distance;
 					bulletTarget = possibleTarget.transform.position;
 					targetVector = bulletTarget;
 					targetFound = true;

@@ -36,7 +36,7 @@ public class homingProjectileScript : MonoBehaviour {
 	{
 		// Only enemies closer than 45 units count. With no enemy in range, the missile faces the
 		// origin.
-		float closestDistanceSqr = 45f;
+		float closestDistance = 45f;
 		
 		Vector3 bulletTarget = noTarget;
 		Collider[] objectList = Physics.OverlapSphere(transform.position, 45f);
@@ -45,10 +45,10 @@ public class homingProjectileScript : MonoBehaviour {
 		{
 			if(possibleTarget && possibleTarget.tag == targetTag) 
 			{
-				float distancesqr = (Vector3.Distance(transform.position, possibleTarget.transform.position));
-				if(distancesqr < closestDistanceSqr) 
+				float distance = Vector3.Distance(transform.position, possibleTarget.transform.position);
+				if(distance < closestDistance) 
 				{
-					closestDistanceSqr = distancesqr;
+					closestDistance = distance;
 					bulletTarget = possibleTarget.transform.position;
 				}
 			}
@@ -61,7 +61,7 @@ public class homingProjectileScript : MonoBehaviour {
 	
 	void FindNextTargetInSphere(float radius)
 	{
-		float closestDistanceSqr = 4f;
+		float farthestDistance = 4f;
 		float maxRange = 45f;
 		
 		Vector3 bulletTarget = noTarget;
@@ -71,12 +71,12 @@ public class homingProjectileScript : MonoBehaviour {
 		{
 			if(possibleTarget && possibleTarget.tag == targetTag) 
 			{
-				float distancesqr = (Vector3.Distance(transform.position, possibleTarget.transform.position));
+				float distance = Vector3.Distance(transform.position, possibleTarget.transform.position);
 				// Picks the farthest enemy between 4 and 45 units, not the nearest, so it skips
 				// the one just hit.
-				if(distancesqr < maxRange && distancesqr > closestDistanceSqr) 
+				if(distance < maxRange && distance > farthestDistance) 
 				{
-					closestDistanceSqr = distancesqr;
+					farthestDistance = distance;
 					bulletTarget = possibleTarget.transform.position;
 				}
 			}
