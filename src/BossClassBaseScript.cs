@@ -91,7 +91,7 @@ public class BossClassBaseScript : MonoBehaviour {
 	
 	IEnumerator LoadNextLevel()
 		{
-		yield return new WaitForSeconds(3f);
+		yield return new WaitForSeconds(countDownToLoadNextLevel);
 		Application.LoadLevel(Application.loadedLevel + 1);
 		}
 	}

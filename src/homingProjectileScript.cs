@@ -65,7 +65,7 @@ public class homingProjectileScript : MonoBehaviour {
 		float maxRange = 45f;
 		
 		Vector3 bulletTarget = noTarget;
-		Collider[] objectList = Physics.OverlapSphere(transform.position, 45f);
+		Collider[] objectList = Physics.OverlapSphere(transform.position, maxRange);
 		
 		foreach(Collider possibleTarget in objectList) 
 		{
