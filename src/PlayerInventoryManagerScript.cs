@@ -58,8 +58,7 @@ public class PlayerInventoryManagerScript : MonoBehaviour
         for (int i = 0; i < multiMissileDisplay.Length; i++) //display objects at start
         {
             multiMissileDisplay[i] = (GameObject)Instantiate(multiMissileIcon, multiMissileDisplayPos, Quaternion.identity);
-            GameObject a = multiMissileDisplay[i];
-            a.renderer.enabled = false; // deactivate at game start
+            multiMissileDisplay[i].renderer.enabled = false; // deactivate at game start
             // Icons sit 0.2 units apart, at x 1.0, 1.2 and 1.4.
             multiMissileDisplayPos.x = multiMissileDisplayPos.x + 0.2f;
         }
@@ -67,16 +66,14 @@ public class PlayerInventoryManagerScript : MonoBehaviour
         for (int i = 0; i < energyDiscDisplay.Length; i++) //display objects at start
         {
             energyDiscDisplay[i] = (GameObject)Instantiate(energyDiscIcon, energyDiscDisplayPos, Quaternion.identity);
-            GameObject a = energyDiscDisplay[i];
-            a.renderer.enabled = false; // deactivate at game start
+            energyDiscDisplay[i].renderer.enabled = false; // deactivate at game start
             // Disc icons sit at x 2.0, 2.35 and 2.7.
             energyDiscDisplayPos.x = energyDiscDisplayPos.x + 0.35f;
         }
         for (int i = 0; i < shockWaveDisplay.Length; i++) //display objects at start
         {
             shockWaveDisplay[i] = (GameObject)Instantiate(shockWaveIcon, shockWaveDisplayPos, Quaternion.identity);
-            GameObject a = shockWaveDisplay[i];
-            a.renderer.enabled = false; // deactivate at game start
+            shockWaveDisplay[i].renderer.enabled = false; // deactivate at game start
             // Shockwave icons sit at x 3.75, 4.2 and 4.65.
             shockWaveDisplayPos.x = shockWaveDisplayPos.x + 0.45f;
         }
@@ -97,15 +94,12 @@ public class PlayerInventoryManagerScript : MonoBehaviour
         // Missiles have no cooldown check; only their ammo count limits them.
         if (Input.GetKeyDown("e") && GameManagerScript.isMultiMissileUnlocked() && multiMissileAmmo > 0 && playerScript.isPlaying)
         {
-            GameObject a = multiMissileDisplay[multiMissileAmmo - 1];
-
-            a.renderer.enabled = false;
+            multiMissileDisplay[multiMissileAmmo - 1].renderer.enabled = false;
             fireMultiMissile();
         }
         if (Input.GetKeyDown("q") && GameManagerScript.isEnergyDiscUnlocked() && energyDiscAmmo > 0 && energyDiscCoolDownTimer <= 0 && playerScript.isPlaying)
         {
-            GameObject b = energyDiscDisplay[energyDiscAmmo - 1];
-            b.renderer.enabled = false;
+            energyDiscDisplay[energyDiscAmmo - 1].renderer.enabled = false;
             fireEnergyDisc();
         }
         if (Input.GetKeyDown("c") && shockWaveAmmo > 0 && GameManagerScript.isShockWaveUnlocked() && shockWaveCoolDownTimer <= 0 && playerScript.isPlaying)
@@ -119,14 +113,14 @@ public class PlayerInventoryManagerScript : MonoBehaviour
     {
         for (int i = 0; i < multiMissileProjectileArray.Length; i++) //position and angle each missile
         {
-            GameObject a = multiMissileProjectileArray[i];
-            a.transform.position = myTransform.position;
+            GameObject missile = multiMissileProjectileArray[i];
+            missile.transform.position = myTransform.position;
             // Missiles still in flight are pulled back to the player and reused.
-            a.gameObject.active = true;
+            missile.gameObject.active = true;
             // Missile i turns by 40-15i degrees, giving 40, 25, 10, -5, -20 and -35. Rotate adds
             // to the current rotation, so a missile still in flight is turned back first.
-            a.transform.rotation = Quaternion.identity;
-            a.transform.Rotate(Vector3.forward * (40 - (i * 15)));
+            missile.transform.rotation = Quaternion.identity;
+            missile.transform.Rotate(Vector3.forward * (40 - (i * 15)));
 
         }
 
@@ -162,8 +156,7 @@ public class PlayerInventoryManagerScript : MonoBehaviour
             {
                 // The new slot's icon is shown before the count rises; ammo 1 shows slot 1 and
                 // becomes 2.
-                GameObject a = energyDiscDisplay[energyDiscAmmo];
-                a.renderer.enabled = true;
+                energyDiscDisplay[energyDiscAmmo].renderer.enabled = true;
                 energyDiscAmmo = energyDiscAmmo + 1;
             }
         }
@@ -171,8 +164,7 @@ public class PlayerInventoryManagerScript : MonoBehaviour
         {
             if (GameManagerScript.isMultiMissileUnlocked() && multiMissileAmmo < maxAmmo)
             {
-                GameObject b = multiMissileDisplay[multiMissileAmmo];
-                b.renderer.enabled = true;
+                multiMissileDisplay[multiMissileAmmo].renderer.enabled = true;
                 multiMissileAmmo = multiMissileAmmo + 1;
             }
         }
@@ -180,8 +172,7 @@ public class PlayerInventoryManagerScript : MonoBehaviour
         {
             if (GameManagerScript.isShockWaveUnlocked() && shockWaveAmmo < maxAmmo)
             {
-                GameObject b = shockWaveDisplay[shockWaveAmmo];
-                b.renderer.enabled = true;
+                shockWaveDisplay[shockWaveAmmo].renderer.enabled = true;
                 shockWaveAmmo = shockWaveAmmo + 1;
             }
         }

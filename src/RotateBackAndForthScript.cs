@@ -33,7 +33,7 @@ public class RotateBackAndForthScript : MonoBehaviour
 		// The step follows this frame's time, so the spin speed does not depend on the frame rate.
 		amtToMove = Speed * Time.deltaTime;
 
-		transform.Rotate(0,1*amtToMove,0);
+		transform.Rotate(0,amtToMove,0);
 		
 		if(gameTimer > timeToChangeRotationDirection)
 		{

@@ -74,8 +74,7 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 		gameTimer2 = 0f;
 		
 		EnemyArray[enemiesSpawned].transform.position = enemySpawnPos;
-		GameObject Enemy = EnemyArray[enemiesSpawned];
-		Enemy.gameObject.active = true;
+		EnemyArray[enemiesSpawned].gameObject.active = true;
 		
 		enemiesSpawned++;
 	

@@ -65,8 +65,7 @@ public class SpawnerScript : MonoBehaviour {
 		
 		// Every enemy spawns at the position captured in Awake, even if the spawner moves later.
 		EnemyArray[enemiesSpawned].transform.position = enemySpawnPos;
-		GameObject Enemy = EnemyArray[enemiesSpawned];
-		Enemy.gameObject.active = true;
+		EnemyArray[enemiesSpawned].gameObject.active = true;
 		
 		enemiesSpawned++;
 	
