@@ -3,7 +3,7 @@ using UnityEngine;
 public class FiresOscillatingScript : MonoBehaviour 
 	{
 	int projectileCounter;
-	int shotsFired, shotsFired2;
+	int shotsFired, shotsSinceAimReset;
 	
 	float shootTimer, aimDegree;
 	
@@ -63,7 +63,7 @@ public class FiresOscillatingScript : MonoBehaviour
 				shootTimer = timeToShoot;
 				
 				shotsFired++;
-				shotsFired2++;
+				shotsSinceAimReset++;
 				
 				// Aim advances before firing, so the first shot already sits at initialAimDegree
 				// plus degreeToAlterAim.
@@ -79,11 +79,11 @@ public class FiresOscillatingScript : MonoBehaviour
 		
 		// After oscillationReset shots the aim returns to its start. A value of 0 never matches,
 		// because the counter starts at 1.
-		if(shotsFired2 == oscillationReset)
+		if(shotsSinceAimReset == oscillationReset)
 			{
 			aimDegree = initialAimDegree;
 			
-			shotsFired2 = 0;
+			shotsSinceAimReset = 0;
 			}
 
 		// shotsFired is incremented before this, so slots are used in the order 1..max-1, then 0.

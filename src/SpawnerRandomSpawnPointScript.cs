@@ -8,7 +8,7 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 	
 	
 	float gameTimer;
-	float gameTimer2;
+	float respawnTimer;
 	
 	Vector3 enemyShipPoolPosition = new Vector3(-30f, 30f, 0f);
 	Vector3 enemySpawnPos = new Vector3(0f,0f,0f);
@@ -41,7 +41,7 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 	void Awake () {
 		
 		gameTimer = 0f;
-		gameTimer2 = 0f;
+		respawnTimer = 0f;
 		
 		// The pool is capped at 30, so at most 30 enemies are sent.
 		for(int i = 0; i < enemiesToSpawn && i < EnemyArray.Length; i++)
@@ -55,8 +55,8 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 		if(loadingScript.levelActive)
 		{
 			gameTimer += Time.deltaTime;
-			gameTimer2 += Time.deltaTime;
-			if(gameTimer > spawnStartTime && gameTimer2 > respawnTime && enemiesSpawned < enemiesToSpawn)
+			respawnTimer += Time.deltaTime;
+			if(gameTimer > spawnStartTime && respawnTimer > respawnTime && enemiesSpawned < enemiesToSpawn)
 			{
 				spawnEnemy();	
 			}
@@ -71,7 +71,7 @@ public class SpawnerRandomSpawnPointScript : MonoBehaviour {
 		spawnValueZ = Random.Range(minimumSpawnValueZ, maximumSpawnValueZ);
 		enemySpawnPos = new Vector3 (spawnValueX, spawnValueY, spawnValueZ);
 				
-		gameTimer2 = 0f;
+		respawnTimer = 0f;
 		
 		EnemyArray[enemiesSpawned].transform.position = enemySpawnPos;
 		EnemyArray[enemiesSpawned].gameObject.active = true;

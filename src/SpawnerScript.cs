@@ -12,7 +12,7 @@ public class SpawnerScript : MonoBehaviour {
 	new Transform transform;
 	
 	float gameTimer;
-	float gameTimer2;
+	float respawnTimer;
 	
 	Vector3 enemyShipPoolPosition = new Vector3(-30f, 30f, 0f);
 	Vector3 enemySpawnPos = new Vector3(0f,0f,0f);
@@ -36,7 +36,7 @@ public class SpawnerScript : MonoBehaviour {
 		enemySpawnPos 
 			= new Vector3 (transform.transform.position.x ,transform.transform.position.y, 0);
 		gameTimer = 0f;
-		gameTimer2 = 0f;
+		respawnTimer = 0f;
 		
 		// The array holds 12, so at most 12 enemies are sent.
 		for(int i = 0; i < enemiesToSpawn && i < EnemyArray.Length; i++)
@@ -50,8 +50,8 @@ public class SpawnerScript : MonoBehaviour {
 		if(loadingScript.levelActive)
 		{
 			gameTimer += Time.deltaTime;
-			gameTimer2 += Time.deltaTime;
-			if(gameTimer > spawnStartTime && gameTimer2 > respawnTime && enemiesSpawned < enemiesToSpawn)
+			respawnTimer += Time.deltaTime;
+			if(gameTimer > spawnStartTime && respawnTimer > respawnTime && enemiesSpawned < enemiesToSpawn)
 			{
 				spawnEnemy();	
 			}
@@ -61,7 +61,7 @@ public class SpawnerScript : MonoBehaviour {
 	void spawnEnemy()
 	{
 
-		gameTimer2 = 0f;
+		respawnTimer = 0f;
 		
 		// Every enemy spawns at the position captured in Awake, even if the spawner moves later.
 		EnemyArray[enemiesSpawned].transform.position = enemySpawnPos;
